@@ -110,16 +110,16 @@ namespace MileRen.Controls
 				}
 				_numValue = _numValue1;
 
-				// The default " " means no prefix. Any other string is put back in front of the
-				// parsed number.
+				// The default " " means no prefix or suffix. Any other string is put back in front of
+				// or after the parsed number, and both writes give the same text when both are set.
 				if (CharBeforeValue != " ")
 				{
-					txtDegNum.Text = CharBeforeValue + _numValue.ToString();
+					txtDegNum.Text = CharBeforeValue + _numValue.ToString() + (CharAfterValue != " " ? CharAfterValue : "");
 				}
 				
 				if (CharAfterValue != " ")
 				{
-					txtDegNum.Text =  _numValue.ToString() + CharAfterValue;
+					txtDegNum.Text = (CharBeforeValue != " " ? CharBeforeValue : "") + _numValue.ToString() + CharAfterValue;
 				}
 			}
 		}
@@ -285,6 +285,11 @@ namespace MileRen.Controls
 	[System.Reflection.Obfuscation(Exclude = true, ApplyToMembers = true)]
 	public class Button : System.Windows.Controls.Button, INotifyPropertyChanged
 	{
+		static Button()
+		{
+			DefaultStyleKeyProperty.OverrideMetadata(typeof(Button), new FrameworkPropertyMetadata(typeof(Button)));
+		}
+
 		#region MouseOverColor
 		/// <summary>
 		/// The default brush is created once at registration, and every Button shares it until the
@@ -369,6 +374,11 @@ namespace MileRen.Controls
 	[System.Reflection.Obfuscation(Exclude = true, ApplyToMembers = true)]
 	public class ProgressBar : System.Windows.Controls.ProgressBar, INotifyPropertyChanged
 	{
+		static ProgressBar()
+		{
+			DefaultStyleKeyProperty.OverrideMetadata(typeof(ProgressBar), new FrameworkPropertyMetadata(typeof(ProgressBar)));
+		}
+
 		#region CornerRadius
 		/// <summary>
 		/// A single int radius applied to every corner. It defaults to 5, which is smaller than
