@@ -98,17 +98,17 @@ namespace MileRen.Controls
 			}
 			else
 			{
-				int _numValue1;
+				int parsedValue;
 				// The before and after strings are removed, and the rest is trimmed before
 				// parsing. Both must be non-empty, because String.Replace rejects an empty or null
 				// search string.
-				if (int.TryParse(txtDegNum.Text.Replace(CharAfterValue, "").Replace(CharBeforeValue, "").Trim(), out _numValue1) == false)
+				if (int.TryParse(txtDegNum.Text.Replace(CharAfterValue, "").Replace(CharBeforeValue, "").Trim(), out parsedValue) == false)
 				{
 					// Text that does not parse is left as typed, and _numValue keeps its last
 					// parsed value.
 					return;
 				}
-				_numValue = _numValue1;
+				_numValue = parsedValue;
 
 				// The default " " means no prefix or suffix. Any other string is put back in front of
 				// or after the parsed number, and both writes give the same text when both are set.
