@@ -297,7 +297,7 @@ namespace MileRen.Controls
 		/// </summary>
 		public static readonly DependencyProperty MouseOverColorProperty =
 		  DependencyProperty.Register("MouseOverColor", typeof(System.Windows.Media.Brush), typeof(Button),
-		  new PropertyMetadata((System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom(
+		  new PropertyMetadata(new System.Windows.Media.BrushConverter().ConvertFrom(
 		  "#FF4BB5FF")));
 
 		public System.Windows.Media.Brush MouseOverColor
@@ -310,7 +310,7 @@ namespace MileRen.Controls
 		#region MouseOverBorderColor
 		public static readonly DependencyProperty MouseOverBorderColorProperty =
 		  DependencyProperty.Register("MouseOverBorderColor", typeof(System.Windows.Media.Brush), typeof(Button),
-		  new PropertyMetadata((System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom(
+		  new PropertyMetadata(new System.Windows.Media.BrushConverter().ConvertFrom(
 		  "#FF4BB5FF")));
 
 		public System.Windows.Media.Brush MouseOverBorderColor
@@ -323,7 +323,7 @@ namespace MileRen.Controls
 		#region PressedColor
 		public static readonly DependencyProperty PressedColorProperty =
 		  DependencyProperty.Register("PressedColor", typeof(System.Windows.Media.Brush), typeof(Button),
-		  new PropertyMetadata((System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom(
+		  new PropertyMetadata(new System.Windows.Media.BrushConverter().ConvertFrom(
 		  "#FF2B90D7")));
 
 		public System.Windows.Media.Brush PressedColor
@@ -336,7 +336,7 @@ namespace MileRen.Controls
 		#region PressedBorderColor
 		public static readonly DependencyProperty PressedBorderColorProperty =
 		  DependencyProperty.Register("PressedBorderColor", typeof(System.Windows.Media.Brush), typeof(Button),
-		  new PropertyMetadata((System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom(
+		  new PropertyMetadata(new System.Windows.Media.BrushConverter().ConvertFrom(
 		  "#FF2B90D7")));
 
 		public System.Windows.Media.Brush PressedBorderColor
@@ -353,7 +353,7 @@ namespace MileRen.Controls
 		/// </summary>
 		public static readonly DependencyProperty CornerRadiusProperty = DependencyProperty.Register("CornerRadius",
 			typeof(int), typeof(Button),
-			new PropertyMetadata((int)16));
+			new PropertyMetadata(16));
 
 		public int CornerRadius
 		{
@@ -386,7 +386,7 @@ namespace MileRen.Controls
 		/// </summary>
 		public static readonly DependencyProperty CornerRadiusProperty = DependencyProperty.Register("CornerRadius",
 			typeof(int), typeof(ProgressBar),
-			new PropertyMetadata((int)5));
+			new PropertyMetadata(5));
 
 		public int CornerRadius
 		{
