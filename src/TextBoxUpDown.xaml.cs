@@ -131,8 +131,7 @@ namespace MileRen.Controls
 		// Create the OnPropertyChanged method to raise the event
 		private void OnPropertyChanged(string prop)
 		{
-			if (this.PropertyChanged != null)
-				PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(prop));
+			PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(prop));
 		}
 	
 		#region Propeties
@@ -277,8 +276,7 @@ namespace MileRen.Controls
         // Create the OnPropertyChanged method to raise the event
         private void OnPropertyChanged(string prop)
         {
-            if (this.PropertyChanged != null)
-                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(prop));
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(prop));
         }
     }
 
@@ -366,8 +364,7 @@ namespace MileRen.Controls
 
 		private void OnPropertyChanged(string prop)
 		{
-			if (this.PropertyChanged != null)
-				PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(prop));
+			PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(prop));
 		}
 	}
 
@@ -399,8 +396,7 @@ namespace MileRen.Controls
 
 		private void OnPropertyChanged(string prop)
 		{
-			if (this.PropertyChanged != null)
-				PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(prop));
+			PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(prop));
 		}
 	}
 }
